@@ -145,4 +145,9 @@ public class PlayerController : MonoBehaviour {
 			        SeekerTime --;
 		}
 	}
+
+	public void OnCollisionEnter (Collision collision)
+	{
+		GameManager.Instance.GameOver ();
+	}
 }
