@@ -37,7 +37,7 @@ public static class Scene
 		var enemy = Make("Enemy", prefabs).AddComponent<EnemyController>();
 		enemy.EnemyBullet = Shot(prefabs, "EnemyBullet", 3, 2).transform;
 		enemy.Pos = enemy.transform;
-		var missile = Shot(prefabs, "Missile", 10, 4).transform;
+		var missile = Shot(prefabs, "Missile", 6, 6).transform;
 		missile.rotation = Quaternion.Euler(new Vector3(0, 180, 0));
 
 		var camera = Make("Main Camera", null, 0, 1.668984f, -13.2f);

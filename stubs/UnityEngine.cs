@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
+// CharacterSelection's using names this namespace, which another assembly shows only through a type.
 namespace UnityEngine.SocialPlatforms
 {
 	public interface ISocialPlatform { }

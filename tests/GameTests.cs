@@ -191,7 +191,7 @@ public class GameTests
 		Run("wait 30");
 		Assert.Equal(1.5, before - Gap(shot, Live("PlayerJet1")), 2);
 		Run("wait 90");
-		Assert.True(Count("EnemyBullet") < 9);
+		Assert.False(shot.gameObject.activeInHierarchy);
 	}
 
 	static float Gap(Transform a, Transform b)
@@ -264,6 +264,7 @@ public class GameTests
 	{
 		StartRun();
 		Run("key W 1", "wait 70", "hit EnemyBullet");
+		Assert.Equal(2, Count("EnemyBullet"));
 		Assert.True(Obj("GameOver").activeSelf && !Obj("Hud").activeSelf && !Obj("PlayerJet1").activeSelf && !Game.isGameStarted);
 		Assert.Equal(2, Logged("interstitial shown"));
 		Run("click GameOver OnRestartButtonClick");
