@@ -101,6 +101,8 @@ public static class Scene
 
 	static GameObject Find(string name) => Engine.Scene.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
+	static GameObject Jet() => Engine.Scene.FirstOrDefault(o => o.tag == "Player" && o.activeInHierarchy);
+
 	static bool Frames(string count, Action<bool> hold)
 	{
 		if (!int.TryParse(count, out int frames) || frames < 0)
@@ -137,15 +139,15 @@ public static class Scene
 					return "not an axis value and frame count: " + words[2] + " " + words[3];
 				break;
 			case 3 when command == "click":
-				var buttons = target?.GetComponents<MonoBehaviour>().Where(b => b.GetType().GetMethod(words[2], Type.EmptyTypes) != null).ToList();
+				var buttons = target?.GetComponents<MonoBehaviour>().Select(b => (b, method: b.GetType().GetMethod(words[2], Type.EmptyTypes))).Where(p => p.method != null).ToList();
 				if (buttons == null || buttons.Count == 0)
 					return "no live " + name + " with a button " + words[2];
-				foreach (var button in buttons)
-					button.GetType().GetMethod(words[2], Type.EmptyTypes).Invoke(button, null);
+				foreach (var (button, method) in buttons)
+					method.Invoke(button, null);
 				Engine.Frame(FrameTime);
 				break;
 			case 2 when command == "hit":
-				var jet = Engine.Scene.FirstOrDefault(o => o.tag == "Player" && o.activeInHierarchy);
+				var jet = Jet();
 				if (target == null || jet == null)
 					return target == null ? "nothing live is called " + name : "no jet in play";
 				Engine.Send(target, "OnCollisionEnter", new Collision { gameObject = jet });
@@ -160,7 +162,7 @@ public static class Scene
 
 	public static string Status()
 	{
-		var jet = Engine.Scene.FirstOrDefault(o => o.tag == "Player" && o.activeInHierarchy);
+		var jet = Jet();
 		var camera = Camera.main.transform;
 		return $"t={Time.time:0.00}s | screens: {string.Join(" ", Screens.Where(s => Find(s) != null))}"
 			+ $" | jet: {(jet == null ? "none" : jet.name + " " + jet.transform.position)} | camera: {camera.position}"
