@@ -119,7 +119,6 @@ public static class Scene
 	{
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string command = words.FirstOrDefault(), name = words.ElementAtOrDefault(1);
-		var target = Find(name ?? "");
 		switch (words.Length)
 		{
 			case 2 when command == "wait":
@@ -139,7 +138,7 @@ public static class Scene
 					return "not an axis value and frame count: " + words[2] + " " + words[3];
 				break;
 			case 3 when command == "click":
-				var buttons = target?.GetComponents<MonoBehaviour>().Select(b => (b, method: b.GetType().GetMethod(words[2], Type.EmptyTypes))).Where(p => p.method != null).ToList();
+				var buttons = Find(name)?.GetComponents<MonoBehaviour>().Select(b => (b, method: b.GetType().GetMethod(words[2], Type.EmptyTypes))).Where(p => p.method != null).ToList();
 				if (buttons == null || buttons.Count == 0)
 					return "no live " + name + " with a button " + words[2];
 				foreach (var (button, method) in buttons)
@@ -147,7 +146,7 @@ public static class Scene
 				Engine.Frame(FrameTime);
 				break;
 			case 2 when command == "hit":
-				var jet = Jet();
+				GameObject target = Find(name), jet = Jet();
 				if (target == null || jet == null)
 					return target == null ? "nothing live is called " + name : "no jet in play";
 				Engine.Send(target, "OnCollisionEnter", new Collision { gameObject = jet });
