@@ -6,6 +6,7 @@ public class CameraScript : MonoBehaviour {
 	Vector3 OriginalPosition;
 	public float Speed = 0.01f;
 	public GameObject guiContainer;
+	Vector3 GuiPosition;
 
 	// Use this for initialization
 	void Start ()
@@ -13,6 +14,7 @@ public class CameraScript : MonoBehaviour {
 		// Rest pose that AnimateCamera glides toward along z, snapping here once z reaches -12.8.
 		OriginalPosition = new Vector3(0f,1.668984f,-12.8f);
 		ShakeAmount = 0;
+		GuiPosition = guiContainer.transform.position;
 	}
 	
 	public void AnimateCamera()
@@ -39,9 +41,12 @@ public class CameraScript : MonoBehaviour {
 			// it counts down.
 			var ShakePosition = new Vector3(Random.Range(-0.5F,0.5F),Random.Range(-0.5F,0.5F),Random.Range(-0.5F,0.5F)*0.002F*ShakeAmount);
 			this.transform.position -= ShakePosition;
-			// Shift the GUI by the same offset so it stays with the camera.
-			guiContainer.transform.position -= ShakePosition;
+			// Shift the GUI from its rest by the same offset so it stays with the camera, and put it back
+			// when the shake ends.
+			guiContainer.transform.position = GuiPosition - ShakePosition;
 			CameraScript.ShakeAmount--;
+			if(CameraScript.ShakeAmount<=0)
+				guiContainer.transform.position = GuiPosition;
 		}
 		
 		if(Input.GetKey(KeyCode.Escape))

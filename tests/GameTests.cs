@@ -225,12 +225,15 @@ public class GameTests
 	[Fact]
 	public void SShakesCameraAndGuiAndEscapeRestoresTime()
 	{
-		Run("key S 1");
+		StartRun();
+		Run("wait 60", "key S 1");
 		Assert.Equal(25, CameraScript.ShakeAmount);
-		Run("wait 25");
-		Assert.Equal(0, CameraScript.ShakeAmount);
+		Run("wait 1");
 		Assert.NotEqual(0, Live("GUI").position.x);
 		Assert.Equal(Live("GUI").position.x, Live("Main Camera").position.x);
+		Run("wait 25");
+		Assert.Equal(0, CameraScript.ShakeAmount);
+		Assert.Equal((0f, new Vector3(0, 0, 0)), (Live("Main Camera").position.x, Live("GUI").position));
 		Run("click GameManager OpenPauseScreen", "key Escape 1");
 		Assert.Equal(1, Time.timeScale);
 	}
