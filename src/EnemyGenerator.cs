@@ -34,7 +34,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// used.
 		int pos = Random.Range(0,2);
 		int count = Random.Range(0,enemyprefeb.Length);
-		Transform enemy = Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation) as Transform;
+		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
 		
 
 	}
@@ -42,8 +42,8 @@ public class EnemyGenerator : MonoBehaviour {
 	{
 		int pos = Random.Range(0,2);
 		int count = Random.Range(0,enemyprefeb.Length);
-		Transform enemy = Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation) as Transform;
-		Transform enemy1 = Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation) as Transform;
+		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
+		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
 		
 
 
@@ -56,9 +56,9 @@ public class EnemyGenerator : MonoBehaviour {
 		int pos = Random.Range(0,2);
 		int count = Random.Range(0,enemyprefeb.Length);
 		// All three use the same prefab, point and rotation, so they spawn overlapping.
-		Transform enemy = Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation) as Transform;
-		Transform enemy1 = Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation) as Transform;
-		Transform enemy2 = Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation) as Transform;
+		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
+		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
+		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
 		
 
 	}

@@ -40,7 +40,7 @@ public class MissileGenerator : MonoBehaviour {
 		else if (pos == 3)
 			positionx = 0;
 
-		Transform missleClone = Instantiate (Missile, new Vector3 (positionx, 0.8f, transform.position.z),Missile.transform.rotation) as Transform;
+		Instantiate (Missile, new Vector3 (positionx, 0.8f, transform.position.z),Missile.transform.rotation);
 
 	}
 }

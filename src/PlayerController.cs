@@ -108,8 +108,8 @@ public class PlayerController : MonoBehaviour {
 				if (BulletTime >= BulletwaitTime) 
 				{		
 
-					Transform bulletClone = Instantiate (Bullet, RightGunPos.position, Quaternion.identity) as Transform;
-					Transform bulletClone1 = Instantiate (Bullet, LeftGunPos.position, Quaternion.identity) as Transform;
+					Instantiate (Bullet, RightGunPos.position, Quaternion.identity);
+					Instantiate (Bullet, LeftGunPos.position, Quaternion.identity);
 			
 					BulletTime = 0;
 				}
