@@ -33,17 +33,17 @@ public class EnemyGenerator : MonoBehaviour {
 		// Integer Random.Range excludes the upper bound, so only positions[0] and positions[1] are
 		// used.
 		int pos = Random.Range(0,2);
-		int count = Random.Range(0,enemyprefeb.Length);
-		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
+		int prefabIndex = Random.Range(0,enemyprefeb.Length);
+		Instantiate (enemyprefeb [prefabIndex], positions [pos].transform.position, positions [pos].transform.rotation);
 		
 
 	}
 	public void GenerateEnemy2()
 	{
 		int pos = Random.Range(0,2);
-		int count = Random.Range(0,enemyprefeb.Length);
-		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
-		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
+		int prefabIndex = Random.Range(0,enemyprefeb.Length);
+		Instantiate (enemyprefeb [prefabIndex], positions [pos].transform.position, positions [pos].transform.rotation);
+		Instantiate (enemyprefeb [prefabIndex], positions [pos].transform.position, positions [pos].transform.rotation);
 		
 
 
@@ -54,11 +54,11 @@ public class EnemyGenerator : MonoBehaviour {
 	public void GenerateEnemy3()
 	{
 		int pos = Random.Range(0,2);
-		int count = Random.Range(0,enemyprefeb.Length);
+		int prefabIndex = Random.Range(0,enemyprefeb.Length);
 		// All three use the same prefab, point and rotation, so they spawn overlapping.
-		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
-		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
-		Instantiate (enemyprefeb [count], positions [pos].transform.position, positions [pos].transform.rotation);
+		Instantiate (enemyprefeb [prefabIndex], positions [pos].transform.position, positions [pos].transform.rotation);
+		Instantiate (enemyprefeb [prefabIndex], positions [pos].transform.position, positions [pos].transform.rotation);
+		Instantiate (enemyprefeb [prefabIndex], positions [pos].transform.position, positions [pos].transform.rotation);
 		
 
 	}

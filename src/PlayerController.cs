@@ -18,7 +18,7 @@ public class PlayerController : MonoBehaviour {
 	float LeftRightSpeed = 15;
 	GUITexture machine;
 	GUITexture missile;
-	AudioSource audionClipfireing;
+	AudioSource firingSound;
 
 	void OnEnable()
 	{
@@ -85,21 +85,21 @@ public class PlayerController : MonoBehaviour {
 
 	public void Shoot()
 	{
-		bool touchifdown = CFInput.GetButtonDown("Fire1");
+		bool fireButtonDown = CFInput.GetButtonDown("Fire1");
 
-		Debug.Log ("   SHOTTING  :: :: ::  :" + touchifdown);
+		Debug.Log ("   SHOTTING  :: :: ::  :" + fireButtonDown);
 
 		if (Input.GetKey(KeyCode.Space)  || GameManager.Instance.canShoot) 
 		{
 
 			
 			// Replay the fire sound whenever it has finished; it is paused once firing stops.
-			if(audionClipfireing==null)
-				audionClipfireing = 	SoundManager.PlaySFX ("player_shooting");
+			if(firingSound==null)
+				firingSound = 	SoundManager.PlaySFX ("player_shooting");
 
 
-			if(!audionClipfireing.isPlaying )
-					audionClipfireing = SoundManager.PlaySFX ("player_shooting");
+			if(!firingSound.isPlaying )
+					firingSound = SoundManager.PlaySFX ("player_shooting");
 			
 
 
@@ -117,8 +117,8 @@ public class PlayerController : MonoBehaviour {
 				else 
 					BulletTime++;
 			}
-			else if(audionClipfireing!=null)
-			audionClipfireing.Pause();
+			else if(firingSound!=null)
+			firingSound.Pause();
 
 		
 			if(Input.GetKey(KeyCode.W) || GameManager.Instance.canShootMissile)
@@ -131,9 +131,9 @@ public class PlayerController : MonoBehaviour {
 				
 				if (GameManager.Instance.MissilePoints > 0) 
 				{
-					Transform bulletClone = Instantiate (Seeker, transform.position, Quaternion.identity) as Transform;
+					Transform seekerClone = Instantiate (Seeker, transform.position, Quaternion.identity) as Transform;
 					SoundManager.PlaySFX ("MissileShoot");
-					bulletClone.transform.position = transform.position + new Vector3 (0, -0.02f, 0.1f);
+					seekerClone.transform.position = transform.position + new Vector3 (0, -0.02f, 0.1f);
 					SeekerTime = SeekerWaittime;
 					GameManager.Instance.MissilePoints --;
 					// Clear the flag so one request fires one missile.
