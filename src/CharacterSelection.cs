@@ -1,4 +1,3 @@
-#pragma warning disable 0109
 using UnityEngine;
 
 
